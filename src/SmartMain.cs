@@ -21,6 +21,14 @@ namespace SmartBank
         #endregion
         public static string cloudAisCustID;
 
+        [STAThread]
+        static void Main(string[] args)
+        {
+            if (args.Length > 0)
+                cloudAisCustID = args[0];
+            SubMain();
+        }
+
         private void SmartMain_Load(object sender, EventArgs e)
         {
 
